@@ -1,0 +1,10 @@
+
+namespace GenericUILib
+{
+    /// <summary>
+    /// Options exposed by a UI part that implements IHaveOptions.
+    /// </summary>
+    public class Options
+    {
+    }
+}
