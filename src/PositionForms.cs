@@ -169,11 +169,11 @@ namespace GenericUILib
                 return;
             }
 
-            if (screen.Bounds.Width - form.Width > newSize.Width)
-                newSize.Width = screen.Bounds.Width - form.Width;
+            if (form.Location.X + newSize.Width > screen.Bounds.Right)
+                newSize.Width = screen.Bounds.Right - form.Location.X;
                     
-            if (screen.Bounds.Height - form.Height > newSize.Height)
-                newSize.Height = screen.Bounds.Height - form.Height;
+            if (form.Location.Y + newSize.Height > screen.Bounds.Bottom)
+                newSize.Height = screen.Bounds.Bottom - form.Location.Y;
             
             // A non-positive width or height leaves the form's size unchanged.
             if (newSize.Width > 0 && newSize.Height > 0)
