@@ -57,5 +57,14 @@ namespace GenericUILib
                 ManageTags(args.Id, args.Data, args.DataTags);
             }
         }
+
+        /// <summary>
+        /// Unsubscribes from GeneralLib.ManageData so the static event no longer holds the page.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) GeneralLib.ManageData -= HandleDataEvent;
+            base.Dispose(disposing);
+        }
     }
 }
