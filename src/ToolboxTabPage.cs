@@ -48,11 +48,9 @@ namespace GenericUILib
         {
             // A null main control makes the comparison false, so data is dropped until a control
             // is found.
-            var maximumDevel = MainControl?.IsForDeveloper;
-            var developer = GeneralLib.ProtectionLevel;
             // Data reaches the control only when its required level does not exceed the current
             // protection level.
-            if (maximumDevel <= developer)
+            if (MainControl?.IsForDeveloper <= GeneralLib.ProtectionLevel)
             {
                 ManageTags(args.Id, args.Data, args.DataTags);
             }
